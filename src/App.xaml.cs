@@ -1,0 +1,8 @@
+namespace WpfApplication1
+{
+    using System.Windows;
+
+    public partial class App : Application
+    {
+    }
+}
