@@ -61,8 +61,8 @@ namespace WpfApplication1
         public MainWindow mainWindow;// references to the main window
         public string button;// string referring to what action, get the data from the ftp server or send data from the ftp server because I pass only one variable when I can't pass anymore
        public string ftpAddress; 
-       public string usernameTextBox; 
-       public string passwordTextBox;
+       public string username; 
+       public string password;
        /// <summary>
        /// The username and password arguments are text box contents, passed as strings so the
        /// worker thread never reads the controls itself.
@@ -71,8 +71,8 @@ namespace WpfApplication1
         {
             this.mainWindow = mW;
             this.ftpAddress = ftp;
-            this.usernameTextBox = username;
-            this.passwordTextBox = password;
+            this.username = username;
+            this.password = password;
             this.button = b;
         }//passes through everything necesary, its required for us to spawn this class
 
@@ -80,7 +80,7 @@ namespace WpfApplication1
         public void DoWork()
         {
             //store int value from carryOutAnonymous, whether its count == 0, alt, 1, or 2, to see what has been accomplished
-           int count = mainWindow.carryOutAnonymous(button,ftpAddress,usernameTextBox,passwordTextBox);
+           int count = mainWindow.carryOutAnonymous(button,ftpAddress,username,password);
             
             // Only the results 0, 1 and 2 change the fields; any other value from
             // carryOutAnonymous leaves both text boxes as they were.
