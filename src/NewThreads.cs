@@ -79,12 +79,12 @@ namespace WpfApplication1
         //this dowork is ran on a thread
         public void DoWork()
         {
-            //store int value from carryOutAnonymous, whether its count == 0, alt, 1, or 2, to see what has been accomplished
-           int count = mainWindow.carryOutAnonymous(button,ftpAddress,username,password);
+            //store int value from carryOutAnonymous, whether its result == 0, alt, 1, or 2, to see what has been accomplished
+           int result = mainWindow.carryOutAnonymous(button,ftpAddress,username,password);
             
             // Only the results 0, 1 and 2 change the fields; any other value from
             // carryOutAnonymous leaves both text boxes as they were.
-            if (count == 0)//if we have connected successfully in anonymous mode, i.e. credentials in descrption or no username and password then move 
+            if (result == 0)//if we have connected successfully in anonymous mode, i.e. credentials in descrption or no username and password then move 
             {//this is done with this because we cannot change UI states within a thread because the icon is created in STA but the thread is in MTA
                 // Invoke blocks this worker until the UI thread has set both text boxes, unlike
                 // the BeginInvoke calls in runCheck, so DoWork returns only after the fields hold
@@ -92,14 +92,14 @@ namespace WpfApplication1
                 Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
                 new ThreadStart(() => { this.mainWindow.usernameTextBox.Text = "anonymous"; this.mainWindow.passwordTextBox.Text = "abc@abc.com"; }));
             }
-            else if (count == 1)//if there is (required) fields, then change the text of the fields
+            else if (result == 1)//if there is (required) fields, then change the text of the fields
             {
                 Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
                 new ThreadStart(() => { mainWindow.usernameTextBox.Text = "(required)"; mainWindow.passwordTextBox.Text = "(required)"; }));
             }
-            else if (count == 2)// if there is (required) on the username textfield, just account for this hee
+            else if (result == 2)// if there is (required) on the username textfield, just account for this hee
             {
-                // This branch sets both fields to "(required)" exactly as the count == 1 branch
+                // This branch sets both fields to "(required)" exactly as the result == 1 branch
                 // does, despite its comment about the username only.
                 Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
                 new ThreadStart(() => { mainWindow.usernameTextBox.Text = "(required)"; mainWindow.passwordTextBox.Text = "(required)"; }));
